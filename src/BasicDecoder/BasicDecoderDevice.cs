@@ -82,12 +82,12 @@ namespace basreader
 
 		private void menu_Click(object sender, EventArgs e)
 		{
-			ushort ProgramStart = (ushort)(_debuggable.CPU.RDMEM(0X5C53) + _debuggable.CPU.RDMEM(0X5C54) * 256);     // PROG
-			ushort ProgramEnd = (ushort)(_debuggable.CPU.RDMEM(0X5C4B) + _debuggable.CPU.RDMEM(0X5C4C) * 256);     // VARS
+			ushort programStart = (ushort)(_debuggable.CPU.RDMEM(0X5C53) + _debuggable.CPU.RDMEM(0X5C54) * 256);     // PROG
+			ushort programEnd = (ushort)(_debuggable.CPU.RDMEM(0X5C4B) + _debuggable.CPU.RDMEM(0X5C4C) * 256);     // VARS
 
-			if (ProgramEnd <= ProgramStart) ProgramEnd = 0xffff;
+			if (programEnd <= programStart) programEnd = 0xffff;
 			var buffer = new List<byte>();
-			for (ushort address = ProgramStart; address < ProgramEnd; address++)
+			for (ushort address = programStart; address < programEnd; address++)
 			{
 				buffer.Add(_debuggable.CPU.RDMEM(address));
 			}
