@@ -82,8 +82,8 @@ namespace basreader
 
 		private void menu_Click(object sender, EventArgs e)
 		{
-			ushort programStart = (ushort)(_debuggable.CPU.RDMEM(0X5C53) + _debuggable.CPU.RDMEM(0X5C54) * 256);     // PROG
-			ushort programEnd = (ushort)(_debuggable.CPU.RDMEM(0X5C4B) + _debuggable.CPU.RDMEM(0X5C4C) * 256);     // VARS
+			ushort programStart = (ushort)(_debuggable.CPU.RDMEM(0x5C53) + _debuggable.CPU.RDMEM(0x5C54) * 256);     // PROG
+			ushort programEnd = (ushort)(_debuggable.CPU.RDMEM(0x5C4B) + _debuggable.CPU.RDMEM(0x5C4C) * 256);     // VARS
 
 			if (programEnd <= programStart) programEnd = 0xffff;
 			var buffer = new List<byte>();
